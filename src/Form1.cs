@@ -408,7 +408,7 @@ namespace MyShortcuts
                 {
                     linkList.Add(fi.FullName);
                     AddFileToMenu(fi, ref tsToAdd);
-                    SaveSetting("Index:" + i.ToString().Trim() + ":" + fi.DirectoryName, fi.Name);
+                    SaveSetting("Index:" + i.ToString().Trim() + ":" + path, fi.Name);
                     i++;
                 }
             }
@@ -419,7 +419,7 @@ namespace MyShortcuts
                 {
                     linkList.Add(fi.FullName);
                     AddFileToMenu(fi, ref tsToAdd);
-                    SaveSetting("Index:" + i.ToString().Trim() + ":" + fi.DirectoryName, fi.Name);
+                    SaveSetting("Index:" + i.ToString().Trim() + ":" + path, fi.Name);
                     i++;
                 }
             }
