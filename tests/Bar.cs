@@ -11,8 +11,10 @@ using Xunit;
 namespace MyShortcuts.Tests
 {
     /// <summary>
-    /// The test's bin folder is Form1's application folder. Start puts it back as it was built,
-    /// with the given settings, and shows a Form1 as Program starts it.
+    /// The test's bin folder is Form1's application folder. Reset puts it back as it was built,
+    /// with no Source folder. Start shows a Form1 as Program starts it. Form1 reads AppSettings
+    /// from the test's own config (App.config), so Start writes that config, with the given
+    /// settings added, as the MyShortcuts.exe.config that Form1 reads and rewrites.
     /// </summary>
     static class Bar
     {
