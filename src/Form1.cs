@@ -449,14 +449,14 @@ namespace MyShortcuts
             {
                 if (File.Exists("MyComputer.ln") == true)
                 {
-                    if (File.Exists("MyComputer.lnk") == true)
-                        File.Delete("MyComputer.lnk");
+                    if (File.Exists(Path.Combine(_DirectorySource, "MyComputer.lnk")) == true)
+                        File.Delete(Path.Combine(_DirectorySource, "MyComputer.lnk"));
                     File.Move("MyComputer.ln", Path.Combine(_DirectorySource, "MyComputer.lnk"));
                 }
                 if (File.Exists("Notepad.exe.ln") == true)
                 {
-                    if (File.Exists("Notepad.exe.lnk") == true)
-                        File.Delete("Notepad.exe.lnk");
+                    if (File.Exists(Path.Combine(_DirectorySource, "Notepad.exe.lnk")) == true)
+                        File.Delete(Path.Combine(_DirectorySource, "Notepad.exe.lnk"));
                     File.Move("Notepad.exe.ln", Path.Combine(_DirectorySource, "Notepad.exe.lnk"));
                 }
                 SaveSetting("FirstTimeRun", "False");

@@ -14,10 +14,14 @@ namespace MyShortcuts.Tests
         [Fact]
         public void FirstRunMovesTheBundledLinksIntoTheSourceFolder()
         {
+            // A link of the same name left in the source folder, as after a reinstall, is replaced.
+            Directory.CreateDirectory(Bar.Source);
+            File.Copy(Bar.FolderLink, Path.Combine(Bar.Source, "MyComputer.lnk"));
             Form1 form = Bar.Start();
 
             Assert.False(File.Exists(Path.Combine(Bar.AppDir, "MyComputer.ln")));
-            Assert.True(File.Exists(Path.Combine(Bar.Source, "MyComputer.lnk")));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(Bar.AppDir, "as-built", "MyComputer.ln")),
+                File.ReadAllBytes(Path.Combine(Bar.Source, "MyComputer.lnk")));
             Assert.True(File.Exists(Path.Combine(Bar.Source, "Notepad.exe.lnk")));
             Assert.Contains("MyComputer", Bar.MenuTexts(form));
             Assert.Contains("Notepad", Bar.MenuTexts(form));
