@@ -311,7 +311,7 @@ namespace MyShortcuts
 
             // .url files get the browser icon. Everything else is read as a shell link for its own
             // icon.
-            if (fin.Name.EndsWith("url") == false)
+            if (fin.Name.ToUpper().EndsWith("URL") == false)
             {
                 m_Shortcut = new ShellShortcut(fin.FullName);
 

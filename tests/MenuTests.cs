@@ -36,20 +36,21 @@ namespace MyShortcuts.Tests
             File.Copy(Bar.FolderLink, Path.Combine(Bar.Source, "A.lnk"));
             File.Copy(Bar.FolderLink, Path.Combine(Bar.Source, "B.lnk"));
             File.WriteAllText(Path.Combine(Bar.Source, "C.url"), "[InternetShortcut]\r\nURL=http://localhost/\r\n");
-            Form1 form = Bar.Start("Index:0:" + Bar.SourceKey, "B.lnk",
-                "Index:1:" + Bar.SourceKey, "MyComputer.lnk", "Index:2:" + Bar.SourceKey, "Notepad.exe.lnk");
+            File.WriteAllText(Path.Combine(Bar.Source, "D.URL"), "[InternetShortcut]\r\nURL=http://localhost/\r\n");
+            Form1 form = Bar.Start("Index:0:" + Bar.SourceKey, "B.lnk", "Index:1:" + Bar.SourceKey, "MyComputer.lnk",
+                "Index:2:" + Bar.SourceKey, "Notepad.exe.lnk", "Index:3:" + Bar.SourceKey, "D.URL");
 
-            Assert.Equal(new[] { "Sub", "B", "MyComputer", "Notepad", "A", "C" }, Bar.MenuTexts(form));
-            Assert.Equal("A.lnk", Bar.Setting("Index:3:" + Bar.SourceKey));
-            Assert.Equal("C.url", Bar.Setting("Index:4:" + Bar.SourceKey));
+            Assert.Equal(new[] { "Sub", "B", "MyComputer", "Notepad", "D", "A", "C" }, Bar.MenuTexts(form));
+            Assert.Equal("A.lnk", Bar.Setting("Index:4:" + Bar.SourceKey));
+            Assert.Equal("C.url", Bar.Setting("Index:5:" + Bar.SourceKey));
 
             File.Delete(Path.Combine(Bar.Source, "B.lnk"));
             Bar.ClickContextMenu(form, "Refresh");
 
-            Assert.Equal(new[] { "Sub", "MyComputer", "Notepad", "A", "C" }, Bar.MenuTexts(form));
+            Assert.Equal(new[] { "Sub", "MyComputer", "Notepad", "D", "A", "C" }, Bar.MenuTexts(form));
             Assert.Equal("MyComputer.lnk", Bar.Setting("Index:0:" + Bar.SourceKey));
-            Assert.Equal("C.url", Bar.Setting("Index:3:" + Bar.SourceKey));
-            Assert.Null(Bar.Setting("Index:4:" + Bar.SourceKey));
+            Assert.Equal("C.url", Bar.Setting("Index:4:" + Bar.SourceKey));
+            Assert.Null(Bar.Setting("Index:5:" + Bar.SourceKey));
             form.Close();
         }
 
