@@ -550,7 +550,7 @@ namespace MyShortcuts
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error in ReadAllSetting", ex.Message);
+                MessageBox.Show("Error in ReadAllSetting: " + ex.Message);
             }
             finally
             {
