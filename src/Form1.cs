@@ -926,7 +926,8 @@ namespace MyShortcuts
         {
             try
             {
-                GetRegistryKeyRun().SetValue("AutoRunProgram", Application.ExecutablePath);
+                using (Microsoft.Win32.RegistryKey rkRun = GetRegistryKeyRun())
+                    rkRun.SetValue("AutoRunProgram", Application.ExecutablePath);
             }
             catch { }
         }
@@ -937,7 +938,8 @@ namespace MyShortcuts
             {
                 // DeleteValue throws when the value is absent; the empty catch makes disabling an
                 // already-disabled start a no-op.
-                GetRegistryKeyRun().DeleteValue("AutoRunProgram");
+                using (Microsoft.Win32.RegistryKey rkRun = GetRegistryKeyRun())
+                    rkRun.DeleteValue("AutoRunProgram");
             }
             catch { }
         }

@@ -52,10 +52,16 @@ namespace MyShortcuts.Tests
             form.Close();
         }
 
+        /// <summary>Read through a new handle: under Mono an older one misses what another handle saved.</summary>
+        static object RunValue()
+        {
+            using (RegistryKey run = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run"))
+                return run.GetValue("AutoRunProgram");
+        }
+
         [Fact]
         public void AutoStartWritesTheRunValueAndRemovesIt()
         {
-            RegistryKey run = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
             Form1 form = Bar.Start();
 
             Bar.ClickContextMenu(form, "Settings", dialog =>
@@ -63,7 +69,7 @@ namespace MyShortcuts.Tests
                 AutoStart(dialog).Checked = true;
                 Click(dialog, "buttonOK");
             });
-            Assert.Equal(Application.ExecutablePath, run.GetValue("AutoRunProgram"));
+            Assert.Equal(Application.ExecutablePath, RunValue());
             Assert.Equal("True", Bar.Setting("AutoStart"));
 
             for (int i = 0; i < 2; i++)
@@ -74,7 +80,7 @@ namespace MyShortcuts.Tests
                     AutoStart(dialog).Checked = false;
                     Click(dialog, "buttonOK");
                 });
-                Assert.Null(run.GetValue("AutoRunProgram"));
+                Assert.Null(RunValue());
                 Assert.Equal("False", Bar.Setting("AutoStart"));
             }
             form.Close();
