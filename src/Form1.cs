@@ -999,7 +999,7 @@ namespace MyShortcuts
             CreateMainMenu();
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void helpToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Process process = new Process();
             process.EnableRaisingEvents = false;
