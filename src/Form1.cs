@@ -222,7 +222,7 @@ namespace MyShortcuts
         {
             // Clears the menu so a refresh rebuilds it from scratch instead of adding items twice.
             allMYPathsToolStripMenuItem.DropDownItems.Clear();
-            System.IO.Directory.SetCurrentDirectory(System.IO.Path.Combine(_ApplicationDirectory));
+            System.IO.Directory.SetCurrentDirectory(_ApplicationDirectory);
             AddItemsToMenu(_DirectorySource, ref this.allMYPathsToolStripMenuItem);
             SetWindowsStartupDirectory();
         }
@@ -325,7 +325,7 @@ namespace MyShortcuts
                     // A link with no icon of its own pointing to an .exe uses the icon Windows
                     // associates with the .lnk file. Other targets fall back to explorerXP.ICO in
                     // the image directory.
-                    if (m_Shortcut.Path.ToString().EndsWith(".exe") == true)
+                    if (m_Shortcut.Path.EndsWith(".exe") == true)
                     {
                         Icon iconForFile = Icon.ExtractAssociatedIcon(fin.FullName);
                         item.Image = iconForFile.ToBitmap();
@@ -500,7 +500,7 @@ namespace MyShortcuts
                 SaveSetting("DirectorySource", DirectorySource_Setting);
             }
 
-            _DirectorySource = Convert.ToString(DirectorySource_Setting);
+            _DirectorySource = DirectorySource_Setting;
 
             Int32 Xposition = Convert.ToInt32(ConfigurationSettings.AppSettings["Xposition"]);
             Int32 Yposition = Convert.ToInt32(ConfigurationSettings.AppSettings["Yposition"]);
@@ -517,7 +517,7 @@ namespace MyShortcuts
             this.ControlBox = ControlBox;
             SetShowHideControlBox(ControlBox);
 
-            SetFormText(Convert.ToString(ConfigurationSettings.AppSettings["FormText"]));
+            SetFormText(ConfigurationSettings.AppSettings["FormText"]);
 
             SetWindowsStartupDirectory();
         }
@@ -748,7 +748,7 @@ namespace MyShortcuts
         private void Form1_Deactivate(object sender, EventArgs e)
         {
             decimal opacityValue = Convert.ToDecimal(ReadSetting("Opacity"));
-            Opacity = Convert.ToDouble((double)(opacityValue / 100));
+            Opacity = (double)(opacityValue / 100);
         }
 
         /// <summary>
@@ -961,12 +961,12 @@ namespace MyShortcuts
         /// </summary>
         public void SetWindowsStartupDirectory()
         {
-            System.IO.Directory.SetCurrentDirectory(System.IO.Path.Combine(_WindowsStartUpDirectory));
+            System.IO.Directory.SetCurrentDirectory(_WindowsStartUpDirectory);
         }
 
         public void SetApplicationDirectory()
         {
-            System.IO.Directory.SetCurrentDirectory(System.IO.Path.Combine(_ApplicationDirectory));
+            System.IO.Directory.SetCurrentDirectory(_ApplicationDirectory);
         }
 
         private void allMYPathsToolStripMenuItem_Click(object sender, EventArgs e)
