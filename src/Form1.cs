@@ -116,8 +116,6 @@ namespace MyShortcuts
 
             int TextWidth = MenuStripText.Length * 9;
 
-            int currentFormWidth = this.Width;
-
             this.Width = FormWidth;
 
             if (TextWidth > FormWidth)
