@@ -220,7 +220,7 @@ namespace MyShortcuts
         {
             // Clears the menu so a refresh rebuilds it from scratch instead of adding items twice.
             allMYPathsToolStripMenuItem.DropDownItems.Clear();
-            System.IO.Directory.SetCurrentDirectory(_ApplicationDirectory);
+            SetApplicationDirectory();
             AddItemsToMenu(_DirectorySource, ref this.allMYPathsToolStripMenuItem);
             SetWindowsStartupDirectory();
         }
